@@ -1,0 +1,6 @@
+namespace MFrame.Core
+{
+    public class ModuleManager : Chris.Util.KeyStringManager<Module>
+    {
+    }
+}
