@@ -1,0 +1,9 @@
+namespace MFrame.Core
+{
+    /// <summary>
+    /// 框架的主窗口
+    /// </summary>
+    public interface IFrame
+    {
+    }
+}
