@@ -266,7 +266,7 @@ namespace MFrame.Core
         {
             // 加载配置文件
             ILoadable configFileLoader = new ConfigLoaderSaverFromXmlConfigFile();
-            configFileLoader.Load(Path.Combine("config", "app.useroption.config.xml"),
+            configFileLoader.Load(Path.Combine(Path.Combine(Application.StartupPath, "config"), "app.useroption.config.xml"),
                this.UserOption);
         }
     }
