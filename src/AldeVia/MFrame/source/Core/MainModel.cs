@@ -29,6 +29,7 @@ namespace MFrame.Core
             this.ToolItemConfigManager = Singleton<ToolItemConfigManager>.GetInstance();
             this.StatusItemConfigManager = Singleton<StatusItemConfigManager>.GetInstance();
             this.UserOption = Singleton<UserOption>.GetInstance();
+            this.ModuleManager = Singleton<ModuleManager>.GetInstance();
         }
 
         public MainModel(Dictionary<string, object> configs)
@@ -58,6 +59,10 @@ namespace MFrame.Core
             if (this.UserOption == null)
             {
                 this.UserOption = Singleton<UserOption>.GetInstance();
+            }
+            if (this.ModuleManager == null)
+            {
+                this.ModuleManager = Singleton<ModuleManager>.GetInstance();
             }
         }
 
@@ -112,6 +117,7 @@ namespace MFrame.Core
         public ModuleManager ModuleManager
         {
             get { return this[keyModuleManager] as ModuleManager; }
+            set { this.Configs[keyModuleManager] = value; }
         }
 
         public virtual bool Load()
