@@ -10,7 +10,7 @@ namespace MFrame.Tests
 {
     public class MainModelTests
     {
-        private static string configPath(string fileName)
+        internal static string ConfigPath(string fileName)
         {
             return Path.Combine(Path.Combine(Application.StartupPath, "config"), fileName);
         }
@@ -37,7 +37,7 @@ namespace MFrame.Tests
         {
             ToolItemConfigManager userItems = new ToolItemConfigManager();
             userItems.Add(new ToolItemConfig("Mine", "Exit"));
-            string userFile = configPath("user.toolbar.config.xml");
+            string userFile = ConfigPath("user.toolbar.config.xml");
             new ToolItemConfigManagerLoaderSaverFromXmlConfigFile().Save(userFile, userItems);
             try
             {
@@ -54,7 +54,7 @@ namespace MFrame.Tests
         [Fact]
         public void UserOptionSavedIsReadBackAndMissingFileIsNoError()
         {
-            File.Delete(configPath("app.useroption.config.xml"));
+            File.Delete(ConfigPath("app.useroption.config.xml"));
             MainModel mainModel = new MainModel();
             Assert.True(mainModel.Load());
 
