@@ -8,9 +8,8 @@ namespace MFrame.Tests
 {
     public class MainFormTests
     {
-        private static MainForm startMainForm()
+        private static MainForm startMainForm(MainModel mainModel)
         {
-            MainModel mainModel = new MainModel();
             mainModel.Load();
             return new MainForm(mainModel);
         }
@@ -30,7 +29,7 @@ namespace MFrame.Tests
         [Fact]
         public void WindowShowsShippedItemsAndExitClosesIt()
         {
-            MainForm mainForm = startMainForm();
+            MainForm mainForm = startMainForm(new MainModel());
             mainForm.Show();
 
             ToolStripMenuItem file = (ToolStripMenuItem)Assert.Single(mainForm.MainMenuStrip.Items);
@@ -49,8 +48,7 @@ namespace MFrame.Tests
         public void ItemsFollowCommandEnabledAndVisible()
         {
             MainModel mainModel = new MainModel();
-            mainModel.Load();
-            MainForm mainForm = new MainForm(mainModel);
+            MainForm mainForm = startMainForm(mainModel);
             ToolStripItem menuItem = ((ToolStripMenuItem)mainForm.MainMenuStrip.Items[0]).DropDownItems[0];
             ToolStripItem button = findStrip<ToolStrip>(mainForm).Items[0];
             CommandConfig exit = mainModel.CommandConfigManager["Exit"];
@@ -77,8 +75,7 @@ namespace MFrame.Tests
             try
             {
                 MainModel mainModel = new MainModel();
-                mainModel.Load();
-                new MainForm(mainModel).Dispose();
+                startMainForm(mainModel).Dispose();
 
                 TestModule instance = Assert.IsType<TestModule>(Assert.Single(mainModel.ModuleManager["Test"].Instances));
                 Assert.Equal(3, instance.Param["Level"]);
@@ -93,15 +90,15 @@ namespace MFrame.Tests
         public void ClosingWritesUserOptionsReadAtNextStart()
         {
             File.Delete(MainModelTests.ConfigPath("app.useroption.config.xml"));
-            MainForm mainForm = startMainForm();
+            MainModel mainModel = new MainModel();
+            MainForm mainForm = startMainForm(mainModel);
             mainForm.Show();
-            UserOption userOption = Singleton<UserOption>.GetInstance();
-            userOption["Language"] = "zh-CN";
+            mainModel.UserOption["Language"] = "zh-CN";
             mainForm.Close();
 
-            userOption.Configs.Clear();
-            new MainModel().Load();
-            Assert.Equal("zh-CN", userOption["Language"]);
+            mainModel.UserOption.Configs.Clear();
+            mainModel.Load();
+            Assert.Equal("zh-CN", mainModel.UserOption["Language"]);
         }
     }
 }
