@@ -28,6 +28,7 @@ namespace MFrame.Tests
 
             Assert.True(new CommandConfigManagerLoaderSaverFromXmlConfigFile().Save(filePath, saved));
             Assert.Contains("<ImageFilePath>" + Path.Combine("images", "exit.png") + "</ImageFilePath>", File.ReadAllText(filePath));
+            Assert.Equal(imageFilePath, exit.ImageFilePath);
 
             CommandConfigManager loaded = new CommandConfigManager();
             Assert.True(new CommandConfigManagerLoaderSaverFromXmlConfigFile().Load(filePath, loaded));

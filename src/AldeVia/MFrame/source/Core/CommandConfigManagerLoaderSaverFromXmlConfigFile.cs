@@ -39,6 +39,14 @@ namespace MFrame.Core
                 }
             }
             configFile.AddValue(Manager, itemNameCommandConfigs);
+            // 文件中写相对路径，内存中的配置仍用完整路径
+            foreach (CommandConfig commandConfig in Manager)
+            {
+                if (commandConfig.ImageFilePath != null)
+                {
+                    commandConfig.ImageFilePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(configFile.FilePath), commandConfig.ImageFilePath));
+                }
+            }
             return true;
         }
     }
