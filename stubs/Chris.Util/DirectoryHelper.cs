@@ -13,7 +13,7 @@ namespace Chris.Util
         public static string GetRelativePath(string directory, string path)
         {
             char separator = Path.DirectorySeparatorChar;
-            string[] from = Path.GetFullPath(directory).TrimEnd(separator).Split(separator);
+            string[] from = Path.GetFullPath(Path.Combine(directory, ".")).TrimEnd(separator).Split(separator);
             string[] to = Path.GetFullPath(path).Split(separator);
             int common = 0;
             while (common < from.Length && common < to.Length && from[common] == to[common])

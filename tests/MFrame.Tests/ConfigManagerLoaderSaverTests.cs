@@ -26,7 +26,17 @@ namespace MFrame.Tests
             CommandConfigManager saved = new CommandConfigManager();
             saved.Add(exit);
 
-            Assert.True(new CommandConfigManagerLoaderSaverFromXmlConfigFile().Save(filePath, saved));
+            // 保存到工作目录中的文件
+            string currentDirectory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(directory);
+            try
+            {
+                Assert.True(new CommandConfigManagerLoaderSaverFromXmlConfigFile().Save(Path.GetFileName(filePath), saved));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(currentDirectory);
+            }
             Assert.Contains("<ImageFilePath>" + Path.Combine("images", "exit.png") + "</ImageFilePath>", File.ReadAllText(filePath));
             Assert.Equal(imageFilePath, exit.ImageFilePath);
 
