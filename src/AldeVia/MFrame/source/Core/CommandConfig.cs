@@ -49,7 +49,7 @@ namespace MFrame.Core
             {
                 ImageFilePath = null;
             }
-            if (ShortcutKeys as int? == null)
+            if (ShortcutKeys == null)
             {
                 ShortcutKeys = null;
             }
@@ -256,7 +256,7 @@ namespace MFrame.Core
                     ((ICommand)command).CommandName = Name;
                     if (CommandParam != null)
                     {
-                        (command as ICommand as IParamContainer).Param = this.CommandParam.Configs;
+                        (command as IParamContainer).Param = this.CommandParam.Configs;
                     }
                 }
             }
