@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Chris.Util;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 
 namespace MFrame.Core
 {
